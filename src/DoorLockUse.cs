@@ -1,0 +1,69 @@
+using UnityEngine;
+
+/// <summary>
+/// Lock that uses the "Key" item to open and then opens the cryptex puzzle.
+/// </summary>
+public class DoorLockUse : MonoBehaviour, IObjectUse
+{
+    public bool Locked;
+    public StringReference DialogueTextName;
+    public DialogueReference DialogueObject;
+
+    public GameObject DialogueManager;
+    public GameObject PuzzlePanel;
+
+    public GameEvent NotificationEvent;
+
+    public GameEvent DisableHUDEvent;
+    public GameEvent DisableCameraEvent;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        Locked = true;
+    }
+
+    public void UseObject()
+    {
+        if (Locked)
+        {
+            tryUnlock();
+        }
+        else
+        {
+            use();
+        }
+    }
+
+    private void tryUnlock()
+    {
+        DialogueManager.SetActive(true);
+        // HasItem stays true after UseItem, but Locked becomes false, so this branch is not
+        // reached again.
+        if (Inventory.HasItem("Key"))
+        {
+            Inventory.UseItem("Key");
+            DialogueTextName.Variable.Value = Constants.DIALOGUE_UNLOCKED_VAR;
+            gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Sprites/LockOpened");
+            Locked = false;
+        }
+        else
+        {
+            DialogueTextName.Variable.Value = Constants.DIALOGUE_CANNOT_USE_VAR;
+        }
+        // Raised in both branches so either result is shown.
+        NotificationEvent.Raise();
+    }
+
+    /// <summary>
+    /// Locks camera and HUD input while the puzzle is open; the cryptex cancel raises the enable
+    /// events to undo this.
+    /// </summary>
+    private void use()
+    {
+        DisableCameraEvent.Raise();
+        DisableHUDEvent.Raise();
+
+        PuzzlePanel.SetActive(true);
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Implemented by objects that respond to the HUD Inspect button.
+/// </summary>
+public interface IObjectInspect
+{
+    void InspectObject();
+
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Implemented by objects that respond to the HUD Use button.
+/// </summary>
+public interface IObjectUse
+{
+    void UseObject();
+
+}
