@@ -32,9 +32,7 @@ public class Door : MonoBehaviour
                 state = DoorState.Open;
                 break;
             case DoorState.Locked:
-                // Checks the name "NormalKey", while DoorLockUse and Take store other names, so
-                // this works only if an item under exactly this name is added.
-                if (Inventory.HasItem("NormalKey"))
+                if (Inventory.HasItem(KEY_OBJ_TAG))
                 {
                     state = DoorState.Open;
                 }
