@@ -47,6 +47,7 @@ public static class Constants
     public static readonly string[] IncorrectPuzzleString = { "The combination is incorrect." };
     public static readonly string[] LockedString = { "This looks locked." };
     public static readonly string[] UnlockedString = { "Locked is opened." };
+    public static readonly string[] CannotUseString = { "This cannot be used." };
 
     public static readonly string[] UnlockedInspectString = { "This looks unlocked.", "There seems to be something else there." };
 

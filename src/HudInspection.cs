@@ -20,6 +20,9 @@ public static class HudInspection
             case Constants.DIALOGUE_INCORRECT_PUZZLE_ANSWER_VAR:
                 message = Constants.IncorrectPuzzleString;
                 break;
+            case Constants.DIALOGUE_CANNOT_USE_VAR:
+                message = Constants.CannotUseString;
+                break;
         }
 
         return message;
