@@ -28,9 +28,8 @@ public class CameraZoom : MonoBehaviour
         float zoomStep = (1f / camera.orthographicSize) * zoomAmount;
         transform.position += (clickedPos - transform.position) * zoomStep;
         camera.orthographicSize -= zoomAmount;
-        // The minimum passed is larger than the maximum, so this bounds the size with 10 as the
-        // lower end and 5 as the upper.
-        camera.orthographicSize = Mathf.Clamp(camera.orthographicSize, 10f, 5f);
+        // Keeps the size between 5 and 10.
+        camera.orthographicSize = Mathf.Clamp(camera.orthographicSize, 5f, 10f);
         zoomed = !zoomed;
     }
 }

@@ -14,7 +14,7 @@ public class DialogueManager : MonoBehaviour
     public GameObject ClickedImagePanel;
     public Text textfield;
 
-    private Queue<String> sentences;
+    private Queue<String> sentences = new Queue<String>();
 
     public GameEvent EnableHUDEvent;
     public GameEvent EnableCameraEvent;
@@ -23,7 +23,6 @@ public class DialogueManager : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Return))
         {
-            // If Return arrives before StartDialogue has run, the queue is still null here.
             DisplayNextSentence();
         }
     }
@@ -41,9 +40,7 @@ public class DialogueManager : MonoBehaviour
             sentences.Clear();
         }
 
-        // Reads the shared asset directly, bypassing UseConstant, so the Variable must be
-        // assigned.
-        foreach (String sentence in sentenceReference.Variable.Value.sentences)
+        foreach (String sentence in sentenceReference.Value.sentences)
         {
             sentences.Enqueue(sentence);
         }

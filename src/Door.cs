@@ -59,7 +59,7 @@ public class Door : MonoBehaviour
     {
         if (collision.tag == "Player")
         {
-            triggered = true;
+            triggered = false;
         }
     }
 

@@ -38,8 +38,7 @@ public class DoorLockUse : MonoBehaviour, IObjectUse
     private void tryUnlock()
     {
         DialogueManager.SetActive(true);
-        // HasItem stays true after UseItem, but Locked becomes false, so this branch is not
-        // reached again.
+        // Locked becomes false once the key is used, so this branch is not reached again.
         if (Inventory.HasItem("Key"))
         {
             Inventory.UseItem("Key");

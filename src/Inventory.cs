@@ -29,8 +29,8 @@ public static class Inventory
 
     public static bool HasItem(string name)
     {
-        // True even when the count has dropped to zero, because used entries are never removed.
-        return items.ContainsKey(name);
+        // Used entries are never removed, so a name whose count has dropped to zero is not held.
+        return items.ContainsKey(name) && items[name] > 0;
     }
 
     public static void UseItem(string name)

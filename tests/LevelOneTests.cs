@@ -97,6 +97,11 @@ public class LevelOneTests
     [Fact]
     public void ReturnShowsEachSentenceThenGivesControlBack()
     {
+        // Return before any dialogue has started ends the empty one.
+        level.DialogueManager.SetActive(true);
+        Press(KeyCode.Return);
+        Assert.False(level.DialogueManager.activeSelf);
+
         Click("Key");
         Click("Inspect");
         Assert.Equal(Constants.TestInspectionString[0], Dialogue);
@@ -109,6 +114,13 @@ public class LevelOneTests
         Assert.True(level.HUDCanvas.activeSelf);
         Assert.True(level.ClickedImagePanel.activeSelf);
         Assert.True(CameraMovement.enabled);
+
+        // A manager set to its own constant dialogue shows that one.
+        var manager = level.DialogueManager.GetComponent<DialogueManager>();
+        manager.sentenceReference = new DialogueReference { ConstantValue = new Dialogue { sentences = new[] { "Hello." } } };
+        level.DialogueManager.SetActive(true);
+        manager.StartDialogue();
+        Assert.Equal("Hello.", Dialogue);
     }
 
     [Fact]
@@ -142,6 +154,8 @@ public class LevelOneTests
         Assert.Equal("Sprites/LockOpened", level.Lock.GetComponent<SpriteRenderer>().sprite.name);
         Assert.Empty(level.InventoryRow.transform.Cast<Transform>());
         Press(KeyCode.Return);
+        Click("Door");
+        Assert.Equal("Sprites/ClosedDoor", level.Door.GetComponent<SpriteRenderer>().sprite.name);
 
         Click("Use");
         Assert.True(level.CryptexPanel.activeSelf);

@@ -9,7 +9,7 @@ using Xunit;
 public class RulesTests
 {
     [Fact]
-    public void InventoryCapsUnitsAndKeepsUsedNames()
+    public void InventoryCapsUnitsAndHoldsNoUsedItem()
     {
         LevelOneTests.ResetInventory();
         for (int i = 0; i < 6; i++)
@@ -29,7 +29,7 @@ public class RulesTests
             Inventory.UseItem("Key");
         }
         Assert.Equal(0, Inventory.GetAllItems()["Key"]);
-        Assert.True(Inventory.HasItem("Key"));
+        Assert.False(Inventory.HasItem("Key"));
     }
 
     [Fact]
