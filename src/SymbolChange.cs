@@ -9,7 +9,7 @@ public class SymbolChange : MonoBehaviour
     public Text textDisplay;
     private int currentPosition;
 
-    private string[] synmbols = { "A", "B", "C" };
+    private string[] symbols = { "A", "B", "C" };
 
     // Start is called before the first frame update
     void Start()
@@ -22,8 +22,8 @@ public class SymbolChange : MonoBehaviour
         if (textDisplay != null)
         {
             // Up from the last symbol wraps to the first: C goes to A.
-            currentPosition = currentPosition != synmbols.Length - 1 ? currentPosition + 1 : 0;
-            textDisplay.text = synmbols[currentPosition];
+            currentPosition = currentPosition != symbols.Length - 1 ? currentPosition + 1 : 0;
+            textDisplay.text = symbols[currentPosition];
         }
     }
 
@@ -32,8 +32,8 @@ public class SymbolChange : MonoBehaviour
         if (textDisplay != null)
         {
             // Down from the first symbol wraps to the last: A goes to C.
-            currentPosition = currentPosition != 0 ? currentPosition - 1 : synmbols.Length - 1;
-            textDisplay.text = synmbols[currentPosition];
+            currentPosition = currentPosition != 0 ? currentPosition - 1 : symbols.Length - 1;
+            textDisplay.text = symbols[currentPosition];
         }
     }
 }
