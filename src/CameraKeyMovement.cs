@@ -38,7 +38,7 @@ public class CameraKeyMovement : MonoBehaviour
         float halfWidth = 0;
         if (camera != null)
         {
-            float cameraRatio = (float)Screen.width / (float)Screen.height;
+            float cameraRatio = (float)Screen.width / Screen.height;
             float halfHeight = camera.orthographicSize;
             halfWidth = cameraRatio * halfHeight;
         }

@@ -51,9 +51,8 @@ public class HudInventory : MonoBehaviour
     public void RedrawItems()
     {
         clearAllInventoryObjects();
-        var X = Inventory.GetAllItems();
         int counter = 0;
-        foreach (KeyValuePair<string, int> kvp in X)
+        foreach (KeyValuePair<string, int> kvp in Inventory.GetAllItems())
         {
             // Names whose count dropped to zero stay in the dictionary but are skipped, so the
             // icons stay packed.
