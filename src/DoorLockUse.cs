@@ -39,9 +39,9 @@ public class DoorLockUse : MonoBehaviour, IObjectUse
     {
         DialogueManager.SetActive(true);
         // Locked becomes false once the key is used, so this branch is not reached again.
-        if (Inventory.HasItem("Key"))
+        if (Inventory.HasItem(Constants.KEY_OBJ_TAG))
         {
-            Inventory.UseItem("Key");
+            Inventory.UseItem(Constants.KEY_OBJ_TAG);
             DialogueTextName.Variable.Value = Constants.DIALOGUE_UNLOCKED_VAR;
             gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Sprites/LockOpened");
             Locked = false;

@@ -28,7 +28,7 @@ public class HudDisplayImage : MonoBehaviour
             switch (name)
             {
                 case Constants.KEY_OBJ_TAG:
-                    UIImage.sprite = Resources.Load<Sprite>("Sprites/NormalKey");
+                    UIImage.sprite = Resources.Load<Sprite>(Constants.KeySprite);
                     break;
                 case Constants.LOCK_OBJ_TAG:
                     UIImage.sprite = Resources.Load<Sprite>("Sprites/DoorLock");
